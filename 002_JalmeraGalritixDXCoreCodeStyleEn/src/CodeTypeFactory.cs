@@ -1,5 +1,5 @@
 using System;
-using Jalmera.Galritix.CodeStyleEnforcer.Attributes;
+using CodeStyleEnforcer.Attributes;
 using DevExpress.CodeRush.StructuralParser;
 namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 {

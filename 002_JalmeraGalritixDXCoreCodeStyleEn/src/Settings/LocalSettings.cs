@@ -195,7 +195,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
             {
                 return null;
             }
-            return globals.get_VariableValue(property);
+            return globals[property];
         }
 
         private void SaveObject(string property, object value)
@@ -206,7 +206,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
 
         private void SaveObject(string property, object value, Globals globals)
         {
-            globals.set_VariableValue(property, value);
+            globals[property] = value;
             // Without marking the variable as persistent, the value would live only for the
             // current session and would not be kept with the solution.
             globals.set_VariablePersists(property, true);

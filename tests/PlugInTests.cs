@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.CodeRush.Core;
+using DevExpress.CodeRush.Menus;
+using DevExpress.CodeRush.StructuralParser;
+using DevExpress.CodeRush.VSCore;
+using Jalmera.Galritix.DXCore.CodeStyleEnforcer;
+using Jalmera.Galritix.DXCore.CodeStyleEnforcer.Services;
+using Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings;
+using Xunit;
+
+public class PlugInTests
+{
+    [Fact]
+    public void Start_LogsAndCopiesTheRules_AndTheCheckPaintsViolations_ButNoneInAProjectSwitchedOff()
+    {
+        using (Host host = new Host())
+        {
+            TextView view = host.Open(Host.Source);
+
+            Assert.True(File.Exists(Path.Combine(GlobalSettings.Instance.CSEDocumentsFolderPath, "CodeStyleEnforcer.log")));
+            Assert.Equal(3, Directory.GetFiles(GlobalSettings.Instance.GlobalRulesFolderPath).Length);
+            Assert.Equal(new[] { "5:8", "7:9" }, view.Highlights.Select(r => r.Start.Line + ":" + r.Start.Offset));
+
+            VsProject switchedOff = host.Solution.AddProject("Off");
+            LocalSettings.Instance.SetActiveState(switchedOff, false);
+            Assert.Empty(host.Open(Host.Source, switchedOff).Highlights);
+        }
+    }
+
+    [Fact]
+    public void Hint_ShowsTheTooltipBelowAViolation_AndHidesWhenTheMouseLeaves()
+    {
+        using (Host host = new Host())
+        {
+            TextView view = host.Open(Host.Source);
+            view.Hover(new SourcePoint(5, 9));
+
+            HintWindow hint = Application.OpenForms.OfType<HintWindow>().Single();
+            Assert.Equal("Visibility has to be specified explicitly." + Environment.NewLine + "Right-click to fix.", hint.Hint);
+            Assert.Equal(view.GetPoint(new SourcePoint(6, 8)), hint.Location);
+
+            view.Hover(new SourcePoint(1, 1));
+            Assert.Empty(Application.OpenForms.OfType<HintWindow>());
+        }
+    }
+
+    [Fact]
+    public void Fix_InsertsAMissingModifier_AndReplacesADisallowedOne()
+    {
+        using (Host host = new Host())
+        {
+            TextView view = host.Open(Host.Source);
+            view.OpenContextMenu(new SourcePoint(5, 9));
+            Host.Click(VsCommonBar.Editor, "Correct CSE Violation", "private");
+            host.Wait();
+            view.OpenContextMenu(new SourcePoint(7, 10));
+            IMenuPopup popup = (IMenuPopup)Manager.Menus.Bars[VsCommonBar.Editor][0];
+            Assert.Equal(new[] { "public", "internal" }, Enumerable.Range(0, popup.Count).Select(i => popup[i].Caption));
+            Host.Click(VsCommonBar.Editor, "Correct CSE Violation", "internal");
+            host.Wait();
+
+            Assert.Equal(Host.Source.Replace("int m_Count", "private int m_Count").Replace("private class", "internal class"), view.TextDocument.Text);
+            Assert.Empty(view.Highlights);
+        }
+    }
+
+    [Fact]
+    public void RefactorRename_WithoutAVisualStudioLanguageService_Returns()
+    {
+        LanguageService.RefactorRename(null, "Renamed", false);
+    }
+}

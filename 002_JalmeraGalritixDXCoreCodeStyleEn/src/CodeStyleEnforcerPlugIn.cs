@@ -37,7 +37,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
             base.InitializePlugIn();
             Logger.Initialize();
             GlobalSettings.Instance.Load();
-            LoadRules();
+            LoadRules(false);
 
             m_ThreadRunner = new ThreadRunner();
             m_ThreadRunner.ThreadExecute += OnThreadExecute;
@@ -67,12 +67,19 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         }
 
         /// <summary>
-        /// Loads the rule sets from the solution's folder when the solution keeps local rules, else
-        /// from the user's folder; absent files are copied from the user's or the default files.
+        /// Gets whether the open solution keeps local rules: its own setting, or else the global one.
         /// </summary>
-        private void LoadRules()
+        private static bool RulesAreLocal
         {
-            bool local = (LocalSettings.Instance.RulesLocation ?? GlobalSettings.Instance.RulesLocation) == RulesLocation.Local;
+            get { return (LocalSettings.Instance.RulesLocation ?? GlobalSettings.Instance.RulesLocation) == RulesLocation.Local; }
+        }
+
+        /// <summary>
+        /// Loads the rule sets from the solution's folder for local rules, else from the user's
+        /// folder; absent files are copied from the user's or the default files.
+        /// </summary>
+        private void LoadRules(bool local)
+        {
             LoadRules(m_VisibilityRulesData, "Visibility.xml", local);
             LoadRules(m_NameRulesData, "Name.xml", local);
             LoadRules(m_ImplementationRulesData, "Implementation.xml", local);
@@ -210,7 +217,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         private void OnSolutionOpened(object sender, EventArgs e)
         {
             LocalSettings.Instance.Load();
-            LoadRules();
+            LoadRules(RulesAreLocal);
 
             ContextMenu menu = MenuManager.AddSolutionContextMenu();
             menu.Clear();
@@ -250,7 +257,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         private void ApplyLocalSettings()
         {
             LocalSettings.Instance.Save();
-            LoadRules();
+            LoadRules(RulesAreLocal);
             if (CodeRush.TextViews.Active != null)
             {
                 OnDocumentChanged(this, new TextViewEventArgs(CodeRush.TextViews.Active));

@@ -50,7 +50,6 @@ namespace DevExpress.CodeRush.StructuralParser
     {
         string Language { get; }
         IProjectElement ProjectElement { get; }
-        LanguageElement FileNode { get; }
     }
 
     /// <summary>An attribute as written on an element: its name and its arguments' text.</summary>
@@ -68,7 +67,6 @@ namespace DevExpress.CodeRush.StructuralParser
         public SourceRange Range { get; set; }
         public int StartLine { get { return Range.Start.Line; } }
         public int StartOffset { get { return Range.Start.Offset; } }
-        public LanguageElement Parent { get; set; }
         public List<LanguageElement> Nodes { get; }
         public List<ElementAttribute> Attributes { get; }
         public TextDocument Document { get; set; }
@@ -217,7 +215,6 @@ namespace DevExpress.CodeRush.StructuralParser
                 List<LanguageElement> elements = Create(child, parent, usings);
                 foreach (LanguageElement element in elements)
                 {
-                    element.Parent = parent;
                     element.Document = parent.Document;
                     parent.Nodes.Add(element);
                 }

@@ -112,7 +112,6 @@ namespace DevExpress.CodeRush.Core
         }
 
         public TextDocument TextDocument { get; }
-        public Point Location { get; set; }
         public int LineHeight { get; }
         public int CharWidth { get; }
 
@@ -121,10 +120,10 @@ namespace DevExpress.CodeRush.Core
             get { lock (m_Highlights) { return m_Highlights.ToArray(); } }
         }
 
-        /// <summary>The screen point of a line and column.</summary>
+        /// <summary>The screen point of a line and column; the view stands at the screen's origin.</summary>
         public Point GetPoint(SourcePoint point)
         {
-            return new Point(Location.X + (point.Offset - 1) * CharWidth, Location.Y + (point.Line - 1) * LineHeight);
+            return new Point((point.Offset - 1) * CharWidth, (point.Line - 1) * LineHeight);
         }
 
         public void HighlightRange(SourceRange range)

@@ -68,8 +68,34 @@ public class PlugInTests
     }
 
     [Fact]
-    public void RefactorRename_WithoutAVisualStudioLanguageService_Returns()
+    public void RefactorRename_WithoutAVisualStudioLanguageService_LogsTheErrorAndReturns()
     {
-        LanguageService.RefactorRename(null, "Renamed", false);
+        using (new Host())
+        {
+            string logPath = Path.Combine(GlobalSettings.Instance.CSEDocumentsFolderPath, "CodeStyleEnforcer.log");
+            int logLength = ReadShared(logPath).Length;
+            VisualStudioVersion version = CodeRush.VSSettings.VisualStudioVersion;
+            CodeRush.VSSettings.VisualStudioVersion = VisualStudioVersion.V_2008;
+            try
+            {
+                LanguageService.RefactorRename(null, "Renamed", false);
+            }
+            finally
+            {
+                CodeRush.VSSettings.VisualStudioVersion = version;
+            }
+
+            Assert.Contains(ReadShared(logPath).Substring(logLength).Split('\n'), line => line.Contains("ERROR")
+                && line.Contains("Unable to load 'Microsoft.VisualStudio.CSharp.Services.Language' assembly for refactoring."));
+        }
+    }
+
+    /// <summary>Reads the log while log4net holds it open.</summary>
+    private static string ReadShared(string path)
+    {
+        using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+        {
+            return reader.ReadToEnd();
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.CodeRush.Core;
 using DevExpress.CodeRush.Menus;
@@ -27,6 +29,32 @@ public class PlugInTests
             VsProject switchedOff = host.Solution.AddProject("Off");
             LocalSettings.Instance.SetActiveState(switchedOff, false);
             Assert.Empty(host.Open(Host.Source, switchedOff).Highlights);
+        }
+    }
+
+    [Fact]
+    public void ThreadRunner_AnAbortLandingAfterAPass_LeavesTheNextStartRunning()
+    {
+        ThreadRunner runner = new ThreadRunner();
+        using (ManualResetEvent executed = new ManualResetEvent(false))
+        {
+            runner.ThreadExecute += (sender, e) => executed.Set();
+            try
+            {
+                // As when the running check passed just before the pass ended: the worker waits.
+                typeof(ThreadRunner).GetField("m_Running", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(runner, true);
+                Thread aborter = new Thread(runner.Abort) { IsBackground = true };
+                aborter.Start();
+                aborter.Join();
+
+                Assert.True(SpinWait.SpinUntil(() => !runner.IsRunning, 10000));
+                runner.Start();
+                Assert.True(executed.WaitOne(10000));
+            }
+            finally
+            {
+                ((IDisposable)runner).Dispose();
+            }
         }
     }
 

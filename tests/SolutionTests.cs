@@ -48,6 +48,10 @@ public class SolutionTests
             CodeRush.Solution.Open(host.Solution);
             Assert.Single(host.Open(Host.Source).Highlights);
             Assert.Equal(3, solutionFolder.ProjectItems.Count);
+
+            // A solution never saved has no file name, so no folder of its own.
+            CodeRush.Solution.Open(new VsSolution(string.Empty));
+            Assert.Equal(string.Empty, SolutionManager.Instance.CSESolutionFolderPath);
         }
     }
 

@@ -204,6 +204,10 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
                     return "Event handler";
                 case CodeTypes.OperatorOverload:
                     return "Operator overload";
+                case CodeTypes.ImplicitCastOperator:
+                    return "Implicit cast operator";
+                case CodeTypes.ExplicitCastOperator:
+                    return "Explicit cast operator";
                 case CodeTypes.Structure:
                     return "Structure";
                 case CodeTypes.Interface:

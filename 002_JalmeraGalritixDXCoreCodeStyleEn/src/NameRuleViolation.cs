@@ -20,14 +20,13 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 	}
 
 	/// <summary>
-	/// The members take values 0, 1 and 2, so Prefix cannot be tested as a flag and Case |
-	/// IllegalCharacters equals 3.
+	/// Each member is a bit of its own, so violations combine and test as flags.
 	/// </summary>
 	[Flags]
 	enum NameRuleViolationType
 	{
-		Prefix,
-		Case,
-		IllegalCharacters
+		Prefix = 1,
+		Case = 2,
+		IllegalCharacters = 4
 	}
 }

@@ -36,13 +36,13 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
             get
             {
                 Solution2 solution = CodeRush.Solution.Active as Solution2;
-                if (solution == null)
+                // A solution that has not been saved has no file name, so no folder.
+                if (solution == null || string.IsNullOrEmpty(solution.FileName))
                 {
                     return string.Empty;
                 }
 
-                // The folder is derived from the solution file path. A solution that has not been
-                // saved may have no usable file name.
+                // The folder is derived from the solution file path.
                 return Path.GetDirectoryName(solution.FileName);
             }
         }
@@ -113,10 +113,8 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
         public Project AddSolutionFolder(Solution2 solution, string name)
         {
-            // The search always looks for the Code Style Enforcer folder, whatever name was passed
-            // in. When that folder exists it is returned, and no folder named after the argument
-            // is created.
-            Project folder = FindSolutionFolder(solution, CodeStyleEnforcerFolderName);
+            // When a folder of that name exists it is returned, and no other is created.
+            Project folder = FindSolutionFolder(solution, name);
             if (folder == null)
             {
                 folder = solution.AddSolutionFolder(name);
@@ -143,6 +141,12 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         public string AddPhysicalSolutionFolder(Solution2 solution, string name)
         {
             // Add at root of solution.
+
+            // A solution that has not been saved has no file name, so no folder.
+            if (string.IsNullOrEmpty(solution.FileName))
+            {
+                return string.Empty;
+            }
 
             // Retrieve the solution directory path
             string solutionDirectoryPath = Path.GetDirectoryName(solution.FileName);

@@ -16,7 +16,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
 		public ThreadRunner()
 		{
-			m_WorkerThread = new Thread(OnExecute);
+			m_WorkerThread = new Thread(OnThreadStart);
 			m_WorkerThread.Start();
 		}
 
@@ -29,6 +29,27 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 		#endregion
 
 		#region Private methods
+
+		/// <summary>
+		/// Runs the worker loop again when an abort lands outside a pass, between the running check
+		/// in Abort and the worker's wait for the next Start.
+		/// </summary>
+		private void OnThreadStart()
+		{
+			while (true)
+			{
+				try
+				{
+					OnExecute();
+					return;
+				}
+				catch (ThreadAbortException)
+				{
+					m_Running = false;
+					Thread.ResetAbort();
+				}
+			}
+		}
 
 		private void OnExecute()
 		{

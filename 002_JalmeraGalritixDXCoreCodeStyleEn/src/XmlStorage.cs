@@ -27,8 +27,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 		}
 
 		/// <summary>
-		/// FileMode.OpenOrCreate makes an empty file when none exists; its empty content then fails
-		/// to deserialize and the result is null.
+		/// Returns null when the file or its folder does not exist.
 		/// </summary>
 		public static T Load<T>(string xmlFilePath, string schemaFilePath)
 			where T : class
@@ -37,7 +36,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
 			try
 			{
-				using (FileStream xmlFileStream = new FileStream(xmlFilePath, FileMode.OpenOrCreate))
+				using (FileStream xmlFileStream = new FileStream(xmlFilePath, FileMode.Open))
 				{
 					obj = Load<T>(xmlFileStream, schemaFilePath);
 				}
@@ -100,7 +99,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 						// ArgumentNullException derives from ArgumentException, not
 						// InvalidOperationException, so it is not caught below and reaches the
 						// caller.
-						throw new ArgumentNullException(@"Unable to load file.");
+						throw new ArgumentNullException(null, @"Unable to load file.");
 					}
 				}
 			}

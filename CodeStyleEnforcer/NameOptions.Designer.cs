@@ -29,7 +29,7 @@
     private void InitializeComponent() {
         this.m_NameRuleGroupsTabControl = new System.Windows.Forms.TabControl();
         this.m_TypesTabPage = new System.Windows.Forms.TabPage();
-        this.m_FieldAndVariablesFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
+        this.m_TypesFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
         this.m_ClassNameRuleEditorControl = new NameRuleEditorControl();
         this.m_InterfaceNameRuleEditorControl = new NameRuleEditorControl();
         this.m_StructureNameRuleEditorControl = new NameRuleEditorControl();
@@ -38,26 +38,26 @@
         this.m_ExceptionNameRuleEditorControl = new NameRuleEditorControl();
         this.m_AttributeNameRuleEditorControl = new NameRuleEditorControl();
         this.m_MethodAndPropertiesTabPage = new System.Windows.Forms.TabPage();
-        this.flowLayoutPanel4 = new System.Windows.Forms.FlowLayoutPanel();
+        this.m_MethodAndPropertiesFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
         this.m_MethodNameRuleEditorControl = new NameRuleEditorControl();
         this.m_EventHandlerNameRuleEditorControl = new NameRuleEditorControl();
         this.m_PropertyNameRuleEditorControl = new NameRuleEditorControl();
         this.m_FieldsAndVariablesTabPage = new System.Windows.Forms.TabPage();
-        this.m_TypesflowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
+        this.m_FieldsAndVariablesFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
         this.m_FieldNameRuleEditorControl = new NameRuleEditorControl();
         this.m_ConstantNameRuleEditorControl = new NameRuleEditorControl();
-        this.m_ReadonlyNameRuleEditor = new NameRuleEditorControl();
+        this.m_ReadonlyNameRuleEditorControl = new NameRuleEditorControl();
         this.m_PrivateReadonlyNameRuleEditorControl = new NameRuleEditorControl();
         this.m_VariableNameRuleEditorControl = new NameRuleEditorControl();
         this.m_ParameterNameRuleEditorControl = new NameRuleEditorControl();
         this.m_EnumerationValueNameRuleEditorControl = new NameRuleEditorControl();
         this.m_NameRuleGroupsTabControl.SuspendLayout();
         this.m_TypesTabPage.SuspendLayout();
-        this.m_FieldAndVariablesFlowLayoutPanel.SuspendLayout();
+        this.m_TypesFlowLayoutPanel.SuspendLayout();
         this.m_MethodAndPropertiesTabPage.SuspendLayout();
-        this.flowLayoutPanel4.SuspendLayout();
+        this.m_MethodAndPropertiesFlowLayoutPanel.SuspendLayout();
         this.m_FieldsAndVariablesTabPage.SuspendLayout();
-        this.m_TypesflowLayoutPanel.SuspendLayout();
+        this.m_FieldsAndVariablesFlowLayoutPanel.SuspendLayout();
         this.SuspendLayout();
         // 
         // m_NameRuleGroupsTabControl
@@ -75,7 +75,7 @@
         // 
         // m_TypesTabPage
         // 
-        this.m_TypesTabPage.Controls.Add(this.m_FieldAndVariablesFlowLayoutPanel);
+        this.m_TypesTabPage.Controls.Add(this.m_TypesFlowLayoutPanel);
         this.m_TypesTabPage.Location = new System.Drawing.Point(4, 25);
         this.m_TypesTabPage.Margin = new System.Windows.Forms.Padding(4);
         this.m_TypesTabPage.Name = "m_TypesTabPage";
@@ -85,22 +85,22 @@
         this.m_TypesTabPage.Text = "Types";
         this.m_TypesTabPage.UseVisualStyleBackColor = true;
         // 
-        // m_FieldAndVariablesFlowLayoutPanel
+        // m_TypesFlowLayoutPanel
         // 
-        this.m_FieldAndVariablesFlowLayoutPanel.AutoScroll = true;
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_ClassNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_InterfaceNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_StructureNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_EnumerationNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_DelegateNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_ExceptionNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Controls.Add(this.m_AttributeNameRuleEditorControl);
-        this.m_FieldAndVariablesFlowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.m_FieldAndVariablesFlowLayoutPanel.Location = new System.Drawing.Point(4, 4);
-        this.m_FieldAndVariablesFlowLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
-        this.m_FieldAndVariablesFlowLayoutPanel.Name = "m_FieldAndVariablesFlowLayoutPanel";
-        this.m_FieldAndVariablesFlowLayoutPanel.Size = new System.Drawing.Size(749, 527);
-        this.m_FieldAndVariablesFlowLayoutPanel.TabIndex = 1;
+        this.m_TypesFlowLayoutPanel.AutoScroll = true;
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_ClassNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_InterfaceNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_StructureNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_EnumerationNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_DelegateNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_ExceptionNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Controls.Add(this.m_AttributeNameRuleEditorControl);
+        this.m_TypesFlowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.m_TypesFlowLayoutPanel.Location = new System.Drawing.Point(4, 4);
+        this.m_TypesFlowLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
+        this.m_TypesFlowLayoutPanel.Name = "m_TypesFlowLayoutPanel";
+        this.m_TypesFlowLayoutPanel.Size = new System.Drawing.Size(749, 527);
+        this.m_TypesFlowLayoutPanel.TabIndex = 1;
         // 
         // m_ClassNameRuleEditorControl
         // 
@@ -167,7 +167,7 @@
         // 
         // m_MethodAndPropertiesTabPage
         // 
-        this.m_MethodAndPropertiesTabPage.Controls.Add(this.flowLayoutPanel4);
+        this.m_MethodAndPropertiesTabPage.Controls.Add(this.m_MethodAndPropertiesFlowLayoutPanel);
         this.m_MethodAndPropertiesTabPage.Location = new System.Drawing.Point(4, 25);
         this.m_MethodAndPropertiesTabPage.Margin = new System.Windows.Forms.Padding(4);
         this.m_MethodAndPropertiesTabPage.Name = "m_MethodAndPropertiesTabPage";
@@ -177,18 +177,18 @@
         this.m_MethodAndPropertiesTabPage.Text = "Method & Properties";
         this.m_MethodAndPropertiesTabPage.UseVisualStyleBackColor = true;
         // 
-        // flowLayoutPanel4
+        // m_MethodAndPropertiesFlowLayoutPanel
         // 
-        this.flowLayoutPanel4.AutoScroll = true;
-        this.flowLayoutPanel4.Controls.Add(this.m_MethodNameRuleEditorControl);
-        this.flowLayoutPanel4.Controls.Add(this.m_EventHandlerNameRuleEditorControl);
-        this.flowLayoutPanel4.Controls.Add(this.m_PropertyNameRuleEditorControl);
-        this.flowLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.flowLayoutPanel4.Location = new System.Drawing.Point(4, 4);
-        this.flowLayoutPanel4.Margin = new System.Windows.Forms.Padding(4);
-        this.flowLayoutPanel4.Name = "flowLayoutPanel4";
-        this.flowLayoutPanel4.Size = new System.Drawing.Size(749, 527);
-        this.flowLayoutPanel4.TabIndex = 2;
+        this.m_MethodAndPropertiesFlowLayoutPanel.AutoScroll = true;
+        this.m_MethodAndPropertiesFlowLayoutPanel.Controls.Add(this.m_MethodNameRuleEditorControl);
+        this.m_MethodAndPropertiesFlowLayoutPanel.Controls.Add(this.m_EventHandlerNameRuleEditorControl);
+        this.m_MethodAndPropertiesFlowLayoutPanel.Controls.Add(this.m_PropertyNameRuleEditorControl);
+        this.m_MethodAndPropertiesFlowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.m_MethodAndPropertiesFlowLayoutPanel.Location = new System.Drawing.Point(4, 4);
+        this.m_MethodAndPropertiesFlowLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
+        this.m_MethodAndPropertiesFlowLayoutPanel.Name = "m_MethodAndPropertiesFlowLayoutPanel";
+        this.m_MethodAndPropertiesFlowLayoutPanel.Size = new System.Drawing.Size(749, 527);
+        this.m_MethodAndPropertiesFlowLayoutPanel.TabIndex = 2;
         // 
         // m_MethodNameRuleEditorControl
         // 
@@ -219,7 +219,7 @@
         // 
         // m_FieldsAndVariablesTabPage
         // 
-        this.m_FieldsAndVariablesTabPage.Controls.Add(this.m_TypesflowLayoutPanel);
+        this.m_FieldsAndVariablesTabPage.Controls.Add(this.m_FieldsAndVariablesFlowLayoutPanel);
         this.m_FieldsAndVariablesTabPage.Location = new System.Drawing.Point(4, 25);
         this.m_FieldsAndVariablesTabPage.Margin = new System.Windows.Forms.Padding(4);
         this.m_FieldsAndVariablesTabPage.Name = "m_FieldsAndVariablesTabPage";
@@ -229,22 +229,22 @@
         this.m_FieldsAndVariablesTabPage.Text = "Fields & Variables";
         this.m_FieldsAndVariablesTabPage.UseVisualStyleBackColor = true;
         // 
-        // m_TypesflowLayoutPanel
+        // m_FieldsAndVariablesFlowLayoutPanel
         // 
-        this.m_TypesflowLayoutPanel.AutoScroll = true;
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_FieldNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_ConstantNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_ReadonlyNameRuleEditor);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_PrivateReadonlyNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_VariableNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_ParameterNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Controls.Add(this.m_EnumerationValueNameRuleEditorControl);
-        this.m_TypesflowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.m_TypesflowLayoutPanel.Location = new System.Drawing.Point(4, 4);
-        this.m_TypesflowLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
-        this.m_TypesflowLayoutPanel.Name = "m_TypesflowLayoutPanel";
-        this.m_TypesflowLayoutPanel.Size = new System.Drawing.Size(749, 527);
-        this.m_TypesflowLayoutPanel.TabIndex = 0;
+        this.m_FieldsAndVariablesFlowLayoutPanel.AutoScroll = true;
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_FieldNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_ConstantNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_ReadonlyNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_PrivateReadonlyNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_VariableNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_ParameterNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Controls.Add(this.m_EnumerationValueNameRuleEditorControl);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.m_FieldsAndVariablesFlowLayoutPanel.Location = new System.Drawing.Point(4, 4);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Margin = new System.Windows.Forms.Padding(4);
+        this.m_FieldsAndVariablesFlowLayoutPanel.Name = "m_FieldsAndVariablesFlowLayoutPanel";
+        this.m_FieldsAndVariablesFlowLayoutPanel.Size = new System.Drawing.Size(749, 527);
+        this.m_FieldsAndVariablesFlowLayoutPanel.TabIndex = 0;
         // 
         // m_FieldNameRuleEditorControl
         // 
@@ -264,14 +264,14 @@
         this.m_ConstantNameRuleEditorControl.Size = new System.Drawing.Size(613, 126);
         this.m_ConstantNameRuleEditorControl.TabIndex = 13;
         // 
-        // m_ReadonlyNameRuleEditor
+        // m_ReadonlyNameRuleEditorControl
         // 
-        this.m_ReadonlyNameRuleEditor.CodeType = CodeTypes.ReadonlyField;
-        this.m_ReadonlyNameRuleEditor.Location = new System.Drawing.Point(5, 277);
-        this.m_ReadonlyNameRuleEditor.Margin = new System.Windows.Forms.Padding(5);
-        this.m_ReadonlyNameRuleEditor.Name = "m_ReadonlyNameRuleEditor";
-        this.m_ReadonlyNameRuleEditor.Size = new System.Drawing.Size(613, 126);
-        this.m_ReadonlyNameRuleEditor.TabIndex = 12;
+        this.m_ReadonlyNameRuleEditorControl.CodeType = CodeTypes.ReadonlyField;
+        this.m_ReadonlyNameRuleEditorControl.Location = new System.Drawing.Point(5, 277);
+        this.m_ReadonlyNameRuleEditorControl.Margin = new System.Windows.Forms.Padding(5);
+        this.m_ReadonlyNameRuleEditorControl.Name = "m_ReadonlyNameRuleEditorControl";
+        this.m_ReadonlyNameRuleEditorControl.Size = new System.Drawing.Size(613, 126);
+        this.m_ReadonlyNameRuleEditorControl.TabIndex = 12;
         // 
         // m_PrivateReadonlyNameRuleEditorControl
         // 
@@ -319,11 +319,11 @@
         this.Size = new System.Drawing.Size(765, 564);
         this.m_NameRuleGroupsTabControl.ResumeLayout(false);
         this.m_TypesTabPage.ResumeLayout(false);
-        this.m_FieldAndVariablesFlowLayoutPanel.ResumeLayout(false);
+        this.m_TypesFlowLayoutPanel.ResumeLayout(false);
         this.m_MethodAndPropertiesTabPage.ResumeLayout(false);
-        this.flowLayoutPanel4.ResumeLayout(false);
+        this.m_MethodAndPropertiesFlowLayoutPanel.ResumeLayout(false);
         this.m_FieldsAndVariablesTabPage.ResumeLayout(false);
-        this.m_TypesflowLayoutPanel.ResumeLayout(false);
+        this.m_FieldsAndVariablesFlowLayoutPanel.ResumeLayout(false);
         this.ResumeLayout(false);
 
     }
@@ -334,17 +334,17 @@
     private System.Windows.Forms.TabPage m_TypesTabPage;
     private System.Windows.Forms.TabPage m_MethodAndPropertiesTabPage;
     private System.Windows.Forms.TabPage m_FieldsAndVariablesTabPage;
-    private System.Windows.Forms.FlowLayoutPanel m_TypesflowLayoutPanel;
+    private System.Windows.Forms.FlowLayoutPanel m_FieldsAndVariablesFlowLayoutPanel;
     private NameRuleEditorControl m_FieldNameRuleEditorControl;
     private NameRuleEditorControl m_ConstantNameRuleEditorControl;
-    private NameRuleEditorControl m_ReadonlyNameRuleEditor;
+    private NameRuleEditorControl m_ReadonlyNameRuleEditorControl;
     private NameRuleEditorControl m_PrivateReadonlyNameRuleEditorControl;
     private NameRuleEditorControl m_VariableNameRuleEditorControl;
-    private System.Windows.Forms.FlowLayoutPanel m_FieldAndVariablesFlowLayoutPanel;
+    private System.Windows.Forms.FlowLayoutPanel m_TypesFlowLayoutPanel;
     private NameRuleEditorControl m_ClassNameRuleEditorControl;
     private NameRuleEditorControl m_InterfaceNameRuleEditorControl;
     private NameRuleEditorControl m_StructureNameRuleEditorControl;
-    private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel4;
+    private System.Windows.Forms.FlowLayoutPanel m_MethodAndPropertiesFlowLayoutPanel;
     private NameRuleEditorControl m_MethodNameRuleEditorControl;
     private NameRuleEditorControl m_EventHandlerNameRuleEditorControl;
     private NameRuleEditorControl m_PropertyNameRuleEditorControl;

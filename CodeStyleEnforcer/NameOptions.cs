@@ -15,7 +15,7 @@ public partial class NameOptions : UserControl, IOptions
         // list; an editor left out is shown on its tab but is never loaded or saved. The order
         // here does not matter, since each editor is matched to its rule by its CodeType.
         m_NameRuleEditorControls = new List<NameRuleEditorControl>();
-        m_NameRuleEditorControls.Add(m_ReadonlyNameRuleEditor);
+        m_NameRuleEditorControls.Add(m_ReadonlyNameRuleEditorControl);
         m_NameRuleEditorControls.Add(m_ConstantNameRuleEditorControl);
         m_NameRuleEditorControls.Add(m_FieldNameRuleEditorControl);
         m_NameRuleEditorControls.Add(m_PrivateReadonlyNameRuleEditorControl);

@@ -153,16 +153,16 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
             // The folder is created on disk only, at the solution root, and is not added to the
             // solution.
-            string snippetsPath = Path.Combine(solutionDirectoryPath, name);
+            string folderPath = Path.Combine(solutionDirectoryPath, name);
 
             // Check if the folder already exists
-            if (Directory.Exists(snippetsPath))
+            if (Directory.Exists(folderPath))
             {
-                 return snippetsPath;
+                 return folderPath;
             }
 
             // The directory does not yet exists
-            DirectoryInfo solutionFolder = Directory.CreateDirectory(snippetsPath);
+            DirectoryInfo solutionFolder = Directory.CreateDirectory(folderPath);
 
             if (solutionFolder != null)
             {

@@ -53,11 +53,11 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
 		private void OnExecute()
 		{
-			WaitHandle[] wi = new WaitHandle[] { m_ExitEvent, m_StartEvent };
+			WaitHandle[] waitHandles = new WaitHandle[] { m_ExitEvent, m_StartEvent };
 
 			// WaitAny returns the index of the signalled handle; exit is index 0, so an exit
 			// signal ends the loop and a start signal (index 1) runs one pass.
-			while (WaitHandle.WaitAny(wi) > 0)
+			while (WaitHandle.WaitAny(waitHandles) > 0)
 			{
 				m_Running = true;
 

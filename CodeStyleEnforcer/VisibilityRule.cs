@@ -24,11 +24,11 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
             // The violation text is built once, from the code type at construction time. A later
             // change to the data's code type does not update it.
-            string codeType = CodeTypeFactory.GetDescription(m_VisibilityRuleData.CodeType);
-            codeType = codeType.ToLower();
+            string codeTypeDescription = CodeTypeFactory.GetDescription(m_VisibilityRuleData.CodeType);
+            codeTypeDescription = codeTypeDescription.ToLower();
 
             ViolationDescription = String.Format("The specified visibility is not allowed for {0}.",
-                codeType);
+                codeTypeDescription);
         }
 
         /// <summary>

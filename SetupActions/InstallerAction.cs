@@ -37,7 +37,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.SetupActions {
 
             using (RegistryKey registryKey = FindLatestDXCoreRegKey()) {
 
-                if (registryKey == null || !VerifyMinumumDXCoreRequirement(registryKey)) {
+                if (registryKey == null || !VerifyMinimumDXCoreRequirement(registryKey)) {
 
                     throw new DirectoryNotFoundException(string.Format("The minimum requirement of DXCore version {0} is not met.", DXCoreExactVersionRequirement));
 
@@ -168,7 +168,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.SetupActions {
 
         }
 
-        private bool VerifyMinumumDXCoreRequirement(RegistryKey registryKey) {
+        private bool VerifyMinimumDXCoreRequirement(RegistryKey registryKey) {
 
             //Check for DXCore assembly and minimum build
 

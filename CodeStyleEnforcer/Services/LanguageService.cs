@@ -15,7 +15,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Services
 
         private const string RenameNoUIMethodName = "RenameNoUI";
 
-        private static Assembly m_languageServiceAssembly = null;
+        private static Assembly m_LanguageServiceAssembly;
 
         private static Assembly LanguageServiceAssembly
         {
@@ -23,18 +23,18 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Services
             {
                 // A failed or unsupported load leaves the field null, so the load is retried on
                 // every access. Editor versions other than 2005 and 2008 always yield null.
-                if (m_languageServiceAssembly == null)
+                if (m_LanguageServiceAssembly == null)
                 {
                     try
                     {
                         if (CodeRush.VSSettings.VisualStudioVersion == VisualStudioVersion.V_2005)
                         {
-                            m_languageServiceAssembly = Assembly.Load(
+                            m_LanguageServiceAssembly = Assembly.Load(
                                 VS2005_LanguageServiceAssemblyName);
                         }
                         else if (CodeRush.VSSettings.VisualStudioVersion == VisualStudioVersion.V_2008)
                         {
-                            m_languageServiceAssembly = Assembly.Load(
+                            m_LanguageServiceAssembly = Assembly.Load(
                                 VS2008_LanguageServiceAssemblyName);
                         }
                     }
@@ -46,7 +46,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Services
                     }
                 }
 
-                return m_languageServiceAssembly;
+                return m_LanguageServiceAssembly;
             }
         }
 

@@ -80,9 +80,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
             {
                 // The getter ignores m_Version and always reports the running assembly's version,
                 // so a saved file is stamped with the current version whatever was read from it.
-                System.Reflection.Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
-                System.Reflection.AssemblyName an = a.GetName();
-                return an.Version.ToString();
+                return System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
             set
             {

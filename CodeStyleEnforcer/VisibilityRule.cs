@@ -87,10 +87,8 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
                 // false tells the violation that the modifier is missing, so its fix inserts text
                 // rather than replaces it.
-                ICodeRuleViolation ruleViolation = new VisibilityRuleViolation(range,
+                return new VisibilityRuleViolation(range,
                     Rules.Visibility, this, languageElement, false);
-
-                return ruleViolation;
             }
 
             Visibility visibility = Visibility.Illegal;
@@ -137,11 +135,9 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
             // element's single bit is contained in the allowed mask.
             if ((visibility & AllowedVisibility) == 0)
             {
-                ICodeRuleViolation ruleViolation = new VisibilityRuleViolation
+                return new VisibilityRuleViolation
                     (accessSpecifiedElement.VisibilityRange,
                     Rules.Visibility, this, languageElement, true);
-
-                return ruleViolation;
             }
 
             return null;

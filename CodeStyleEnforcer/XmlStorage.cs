@@ -105,13 +105,11 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 			}
 			catch (XmlSchemaValidationException x)
 			{
-				string errorMessage = String.Format("XML file is not valid.");
-				m_Log.Error(errorMessage, x);
+				m_Log.Error("XML file is not valid.", x);
 			}
 			catch( InvalidOperationException x )
 			{
-				string errorMessage = String.Format("XML file is not valid.");
-				m_Log.Error(errorMessage, x);
+				m_Log.Error("XML file is not valid.", x);
 			}
 			return obj;
 		}

@@ -89,10 +89,9 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
             // that a solution can defer to them.
             RulesLocation = Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings.RulesLocation.Global;
 
-            string documentsFolderPath = this.CSEDocumentsFolderPath;
             // The default custom rules folder comes from the documents path at the time it is
             // computed, for example "<Documents>\Code Style Enforcer\CustomRules".
-            GlobalRulesFolderPath = Path.Combine(documentsFolderPath, "CustomRules");
+            GlobalRulesFolderPath = Path.Combine(CSEDocumentsFolderPath, "CustomRules");
         }
 
         /// <summary>

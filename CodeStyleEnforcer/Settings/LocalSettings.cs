@@ -148,8 +148,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
 
         private T LoadNullableEnumeration<T, U>(string property)
         {
-            object loadedObject = LoadObject(property);
-            string value = loadedObject as string;
+            string value = LoadObject(property) as string;
 
             // A missing or empty value gives default(T), which is null for a nullable enum. A
             // non-matching name throws from Enum.Parse.
@@ -158,20 +157,17 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
                 return default(T);
             }
 
-            object result = Enum.Parse(typeof(U), value);
-            return (T)result;
+            return (T)Enum.Parse(typeof(U), value);
         }
 
         private bool? LoadNullableBoolean(string property)
         {
-            Globals globals = CodeRush.Solution.Active.Globals;
-            return LoadNullableBoolean(property, globals);
+            return LoadNullableBoolean(property, CodeRush.Solution.Active.Globals);
         }
 
         private bool? LoadNullableBoolean(string property, Globals globals)
         {
-            object loadedObject = LoadObject(property, globals);
-            string value = loadedObject as string;
+            string value = LoadObject(property, globals) as string;
 
             int temp = 0;
             // Values are stored as numbers. Any non-zero number reads as true, "0" reads as false,
@@ -185,8 +181,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
 
         private object LoadObject(string property)
         {
-            Globals globals = CodeRush.Solution.Active.Globals;
-            return LoadObject(property, globals);
+            return LoadObject(property, CodeRush.Solution.Active.Globals);
         }
 
         private object LoadObject(string property, Globals globals)
@@ -200,8 +195,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
 
         private void SaveObject(string property, object value)
         {
-            Globals globals = CodeRush.Solution.Active.Globals;
-            SaveObject(property, value, globals);
+            SaveObject(property, value, CodeRush.Solution.Active.Globals);
         }
 
         private void SaveObject(string property, object value, Globals globals)

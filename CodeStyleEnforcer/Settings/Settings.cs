@@ -45,9 +45,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
             {
                 // Like the rules file, this always reports the running assembly's version, not the
                 // value that was loaded.
-                Assembly a = Assembly.GetExecutingAssembly();
-                AssemblyName an = a.GetName();
-                return an.Version.ToString();
+                return Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
             set
             {
@@ -102,12 +100,11 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.Settings
 
         private void SetProperties<T>(T existingObject, T loadedObject)
         {
-            // Set the properties of the exiting object reference to the loaded object.
-            System.Type type = typeof(T);
+            // Set the properties of the existing object reference to the loaded object.
             // Only public properties of T are copied, and only writable ones. Version is writable,
             // but its getter always returns the assembly version, so copying it has no visible
             // effect.
-            PropertyInfo [] infos = type.GetProperties();
+            PropertyInfo [] infos = typeof(T).GetProperties();
 
             foreach (PropertyInfo info in infos)
             {

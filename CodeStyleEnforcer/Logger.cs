@@ -12,8 +12,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         /// </summary>
         public static void Initialize()
         {
-            string installPath = RulesHelper.InstallPath;
-            string logConfigFile = Path.Combine(installPath, "log4net.config");
+            string logConfigFile = Path.Combine(RulesHelper.InstallPath, "log4net.config");
 
             // The variable is set before Configure so the config file can expand CSEDocumentsPath
             // in appender paths; reversing the order leaves it unresolved.

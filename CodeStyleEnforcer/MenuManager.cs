@@ -33,8 +33,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
 
             if (menuBar.Count > 1)
             {
-                IMenuControl secondItem = menuBar[1];
-                secondItem.BeginGroup = true;
+                menuBar[1].BeginGroup = true;
             }
         }
 

@@ -127,8 +127,7 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer
         /// </summary>
         private void OnVisibilityChange(object sender, MenuButtonClickEventArgs eventArgs)
         {
-            IMenuButton button = eventArgs.Button;
-            Visibility visibility = (Visibility)System.Enum.Parse(typeof(Visibility), button.Tag);
+            Visibility visibility = (Visibility)System.Enum.Parse(typeof(Visibility), eventArgs.Button.Tag);
 
             ChangeVisibility(visibility);
         }

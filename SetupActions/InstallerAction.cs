@@ -219,17 +219,17 @@ namespace Jalmera.Galritix.DXCore.CodeStyleEnforcer.SetupActions {
             // by Yes carries on while Visual Studio is still running.
             while (processes.Length > 0) {
 
-                DialogResult message = MessageBox.Show("Installation cannot continue until Visual Studio is closed.", "Visual Studio", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Warning);
+                DialogResult answer = MessageBox.Show("Installation cannot continue until Visual Studio is closed.", "Visual Studio", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Warning);
 
-                if (message == DialogResult.Abort) {
+                if (answer == DialogResult.Abort) {
 
                     throw new ArgumentException("Installation aborted!");
 
-                } else if (message == DialogResult.Ignore) {
+                } else if (answer == DialogResult.Ignore) {
 
-                    message = MessageBox.Show("Are you sure you want continue without closing Visual Studio?", "Visual Studio", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    answer = MessageBox.Show("Are you sure you want continue without closing Visual Studio?", "Visual Studio", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                    if (message == DialogResult.Yes) {
+                    if (answer == DialogResult.Yes) {
 
                         return;
 
